@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class Home1 : MonoBehaviour
+{
+	/// <summary>
+	/// Tapping this collider returns to the StartGame scene.
+	/// </summary>
+	void OnMouseDown()
+	{
+		Application.LoadLevel("StartGame");
+	}
+}
