@@ -1,14 +1,6 @@
 using UnityEngine;
 
 /// <summary>
-/// Jumpt and NemBom map to the PlayerJumpt and PlayerBoom clips in ControllPlayer; adding a member
-/// needs a matching case or it plays nothing.
-/// </summary>
-public enum SoundPlayer
-{ Die, NemBom, Fire,Jumpt }
-public enum SoundEnemy
-{ Die, Die1, Die2,Boom,Rocket,Fire,TankNo }
-/// <summary>
 /// Holds the clips set in the Inspector; each call plays a one-shot at this object's position, so
 /// sounds do not follow the shooter.
 /// </summary>

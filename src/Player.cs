@@ -86,6 +86,7 @@ public class Player : MonoBehaviour {
 		hd = FindObjectOfType (typeof(HandleSound)) as HandleSound;
 		hp = FindObjectOfType (typeof(HeadPlayer)) as HeadPlayer;
 		interAdControl = new InterstitialAdControl();
+		gaControl = new GAControl();
 		interAdControl.setAdListener();
 		interAdControl.AdOpened += HandleAdOpened;
 		interAdControl.AdFailed += HandleAdFailed;
@@ -105,8 +106,6 @@ public class Player : MonoBehaviour {
 		if (Input.GetKeyDown (KeyCode.Escape) && !isDie && !isShowBackToMenu) {
 			interAdControl.showAd("exit_game");
 			isShowBackToMenu = true;
-			// gaControl is never assigned in Start, so this call depends on it being set
-			// elsewhere.
 			gaControl.trackEvent("Detail Screen", "Screen Follow", "Detail to Main", gaControl.getPackageName());
 		}
 		if (!isDie) {

@@ -10,6 +10,7 @@ public class btnReplay : MonoBehaviour
 	void Start()
 	{
 		scale = true;
+		BeVao();
 	}
 
 	// Update is called once per frame

@@ -32,6 +32,7 @@ public class btnplay : MonoBehaviour
 				Advertisement.Initialize("YOUR_UNITY_ADS_GAME_ID");
 			}
 
+			gaControl = new GAControl();
 			sdkControl = new SDKControl();
 			// Handlers are bound to the first btnplay instance, since later instances skip this
 			// block.

@@ -1,0 +1,7 @@
+using System;
+
+namespace SDK.Api {
+	public class LBListenerEventAgr : EventArgs
+	{
+	}
+}
