@@ -77,7 +77,7 @@ namespace UnityEngine
 			if (phase == "Enter")
 				contacts.Add((a, b, trigger));
 			else
-				contacts.Remove((a, b, trigger));
+				contacts.RemoveAll(c => c.trigger == trigger && (c.a == a && c.b == b || c.a == b && c.b == a));
 			Send(a, b, trigger, phase);
 			Send(b, a, trigger, phase);
 		}
