@@ -68,8 +68,9 @@ namespace Example
 					case "tap": Find(w[1]).SendMessage("OnMouseDown"); break;
 					case "press": Find(w[1]).SendMessage(w[2]); break;
 					case "key":
+						KeyCode key = Key();
 						Run("hold " + w[1]);
-						Engine.held.Remove(Key());
+						Engine.held.Remove(key);
 						return;
 					case "hold":
 						Engine.down.Add(Key());
