@@ -573,11 +573,11 @@ public class Player : MonoBehaviour {
 		yield return new WaitForSeconds (0.1f);
 		this.GetComponent<SpriteRenderer> ().color = new Color(1, 1, 1, 1f);
 
-		// With lives left, the player is lifted 10 up; with none but a video watched, all enemies
-		// are cleared and the player moves 20 ahead.
-		if (slMang > 0) {
+		// Until the video offer is watched or closed, the player is lifted 10 up; after it (the
+		// revive it rewards included), all enemies are cleared and the player moves 20 ahead.
+		if (slMang > 0 && countwatch == 0) {
 			transform.position = new Vector3 (this.transform.position.x, this.transform.position.y + 10, this.transform.position.z);
-		} else if(slMang <= 0 && countwatch > 0)
+		} else if(countwatch > 0)
 		{
 			GameObject[] gb;
 			gb = GameObject.FindGameObjectsWithTag ("enemy");

@@ -142,6 +142,9 @@ public class JobTests : GameTest
 		Assert.Null(Obj("gOver"));
 		Assert.Null(Obj("watchAds"));
 		Assert.NotNull(Obj("soldier"));
+		Do("wait 0.4");
+		Assert.Null(Obj("soldier"));
+		Assert.Equal(20f, At("Player").x, 3);
 	}
 
 	[Fact]
