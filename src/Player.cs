@@ -171,7 +171,7 @@ public class Player : MonoBehaviour {
 		}
 
         // tro ve man hinh menu
-		if(Input.GetKeyDown(KeyCode.Escape))
+		if(Input.GetKeyDown(KeyCode.Escape) && !isShowBackToMenu)
 		{
 			Application.LoadLevel ("StartGame");
 		}
