@@ -95,7 +95,7 @@ public class controll : MonoBehaviour
 			}
 			else if (Input.GetKeyUp(KeyCode.A) || moveleft == false)
 			{
-				if (!stt)
+				if (!stt && !Input.GetKey(KeyCode.F))
 				{
 					anim.Play("IDE");
 				}
