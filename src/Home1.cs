@@ -7,6 +7,7 @@ public class Home1 : MonoBehaviour
 	/// </summary>
 	void OnMouseDown()
 	{
+		Time.timeScale = 1;
 		Application.LoadLevel("StartGame");
 	}
 }

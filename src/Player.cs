@@ -106,6 +106,7 @@ public class Player : MonoBehaviour {
 		if (Input.GetKeyDown (KeyCode.Escape) && !isDie && !isShowBackToMenu) {
 			interAdControl.showAd("exit_game");
 			isShowBackToMenu = true;
+			Time.timeScale = 1;
 			gaControl.trackEvent("Detail Screen", "Screen Follow", "Detail to Main", gaControl.getPackageName());
 		}
 		if (!isDie) {
@@ -173,6 +174,7 @@ public class Player : MonoBehaviour {
         // tro ve man hinh menu
 		if(Input.GetKeyDown(KeyCode.Escape) && !isShowBackToMenu)
 		{
+			Time.timeScale = 1;
 			Application.LoadLevel ("StartGame");
 		}
 		// kiem tra vi tri nhan vat trong man hinh

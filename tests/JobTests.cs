@@ -154,6 +154,8 @@ public class JobTests : GameTest
 		Assert.Equal(1, Printed("ads: showAd exit_game"));
 		Assert.Equal(1, Printed("ga: trackEvent Detail Screen | Screen Follow | Detail to Main | com.example.minigame"));
 		Assert.Equal(1, Printed("scene: StartGame"));
+		Start("Play1", "press pause Pause", "key Escape", "wait 0.02");
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	[Fact]
@@ -184,6 +186,7 @@ public class JobTests : GameTest
 		Assert.Equal(1, Printed("scene: StartGame"));
 		Start("Play1", "press pause Pause", "tap home1", "wait 0.02");
 		Assert.Equal(2, Printed("scene: StartGame"));
+		Assert.Equal(1f, Time.timeScale);
 	}
 
 	[Fact]
