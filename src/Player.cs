@@ -202,9 +202,9 @@ public class Player : MonoBehaviour {
 			StartCoroutine ("JustSpawn");
 		}
 		// khi so mang cua nhan vat cua nguoi choi bang 0 hien thi watch video
-		if (slMang <= 0 && !hihi) {
+		if (slMang <= 0 && !isShowGameOver) {
 			interAdControl.showAd("game_over");
-			hihi = true;
+			isShowGameOver = true;
 			this.transform.position = new Vector3 (this.transform.position.x, this.transform.position.y + 10, 0);
 			this.GetComponent<Rigidbody2D> ().isKinematic = true;
 			// Only the first game over offers the rewarded video; after one watch the logo sits
@@ -384,7 +384,7 @@ public class Player : MonoBehaviour {
 		}
 	}
     // hien quang cao
-	bool hihi;
+	bool isShowGameOver;
 	public void OpenAds()
 	{
 		// Only the result string "Finished" rewards; skipped or failed videos change nothing.
@@ -399,7 +399,7 @@ public class Player : MonoBehaviour {
 					
 					enemy.SetActive(true);
 					watchAds.SetActive(false);
-					hihi = false;
+					isShowGameOver = false;
 					gOver.gameObject.SetActive(false);
 					pnal.gameObject.SetActive (true);
 					icon.gameObject.SetActive (true);
