@@ -16,19 +16,17 @@ public class HeadPlayer : MonoBehaviour {
 	/// </summary>
 	void fire()
 	{
-		GameObject a = (GameObject)Instantiate (Resources.Load ("Bom"), this.transform.position, Quaternion.identity);
+		GameObject bullet = (GameObject)Instantiate (Resources.Load ("Bom"), this.transform.position, Quaternion.identity);
 
 		if (this.transform.eulerAngles.y == 0) {
-			Vector3 b = new Vector3 (this.transform.position.x - 0.15f, this.transform.position.y + 0.5f, 0.0f);
 			// A raw quaternion (0,180,0,0) flips the bullet sprite to face left.
-			a.transform.rotation = new Quaternion (0, 180f, 0, 0);
-			a.transform.position = b;
-			a.GetComponent<Rigidbody2D>().velocity = Vector2.left * 8f;
+			bullet.transform.rotation = new Quaternion (0, 180f, 0, 0);
+			bullet.transform.position = new Vector3 (this.transform.position.x - 0.15f, this.transform.position.y + 0.5f, 0.0f);
+			bullet.GetComponent<Rigidbody2D>().velocity = Vector2.left * 8f;
 		} else if (this.transform.eulerAngles.y == 180) {
 
-			a.GetComponent<Rigidbody2D> ().velocity = Vector2.right * 8f;
-			Vector3 c = new Vector3 (this.transform.position.x + 0.15f, this.transform.position.y + 0.5f, 0.0f);
-			a.transform.position = c;
+			bullet.GetComponent<Rigidbody2D> ().velocity = Vector2.right * 8f;
+			bullet.transform.position = new Vector3 (this.transform.position.x + 0.15f, this.transform.position.y + 0.5f, 0.0f);
 		}
 		// A stored "sound" value of 0 means sound is on; an unset key also reads 0.
 		if (PlayerPrefs.GetInt ("sound") == 0) {
@@ -46,9 +44,9 @@ public class HeadPlayer : MonoBehaviour {
 	}
 	void FireUp()
 	{
-		GameObject a = (GameObject)Instantiate (Resources.Load ("Bom"), new Vector3(this.transform.position.x + 0.15f, this.transform.position.y + 1.75f,this.transform.position.z), Quaternion.identity);
-		a.transform.eulerAngles = new Vector3 (0, 0, 90);
-		a.GetComponent<Rigidbody2D> ().velocity = Vector2.up * 8f;
+		GameObject bullet = (GameObject)Instantiate (Resources.Load ("Bom"), new Vector3(this.transform.position.x + 0.15f, this.transform.position.y + 1.75f,this.transform.position.z), Quaternion.identity);
+		bullet.transform.eulerAngles = new Vector3 (0, 0, 90);
+		bullet.GetComponent<Rigidbody2D> ().velocity = Vector2.up * 8f;
 		if (PlayerPrefs.GetInt ("sound") == 0) {
 			hd.ControllPlayer (SoundPlayer.Fire);
 		}

@@ -267,7 +267,7 @@ public class Player : MonoBehaviour {
 		
 		// A zero-radius circle on layer 13 tests only the probe point; no hit means airborne.
 		// isJumpt true means grounded, so it gates jumping.
-		if (Physics2D.OverlapCircle ((Vector2)checkGround.transform.position, 0f, 1 << 13) == null) {
+		if (Physics2D.OverlapCircle (checkGround.transform.position, 0f, 1 << 13) == null) {
 			if (!fire && !nem && !isJumpt) {
 				sttHead = 3;
 				sttFoot = 3;
@@ -581,11 +581,10 @@ public class Player : MonoBehaviour {
 			transform.position = new Vector3 (this.transform.position.x, this.transform.position.y + 10, this.transform.position.z);
 		} else if(countwatch > 0)
 		{
-			GameObject[] gb;
-			gb = GameObject.FindGameObjectsWithTag ("enemy");
-			for(int i = 0 ; i < gb.Length ; i++)
+			GameObject[] enemies = GameObject.FindGameObjectsWithTag ("enemy");
+			for(int i = 0 ; i < enemies.Length ; i++)
 			{
-				Destroy(gb[i].gameObject);
+				Destroy(enemies[i].gameObject);
 			}
 			transform.position = new Vector3 (this.transform.position.x+20, this.transform.position.y + 10, this.transform.position.z);
 		}

@@ -103,21 +103,19 @@ public class controll : MonoBehaviour
 			if (fire)
 			{
 				anim.Play("Fire");
-				GameObject temp = (GameObject)Instantiate(Resources.Load("Bom"), transform.position, Quaternion.identity);
+				GameObject bullet = (GameObject)Instantiate(Resources.Load("Bom"), transform.position, Quaternion.identity);
 				// Only facings of exactly 0 or 180 are handled; any other angle leaves the
 				// projectile where it spawned, with no velocity.
 				if (transform.eulerAngles.y == 0)
 				{
-					Vector3 Veo = new Vector3(transform.position.x + 1, transform.position.y + 0.5f, 0);
-					temp.transform.position = Veo;
-					temp.GetComponent<Rigidbody2D>().velocity = Vector2.right * 5;
+					bullet.transform.position = new Vector3(transform.position.x + 1, transform.position.y + 0.5f, 0);
+					bullet.GetComponent<Rigidbody2D>().velocity = Vector2.right * 5;
 				}
 				else if (transform.eulerAngles.y == 180)
 				{
-					temp.transform.rotation = new Quaternion(0, 180, 0, 0);
-					temp.GetComponent<Rigidbody2D>().velocity = Vector2.left * 5;
-					Vector3 Veo = new Vector3(transform.position.x - 1, transform.position.y + 0.5f, 0);
-					temp.transform.position = Veo;
+					bullet.transform.rotation = new Quaternion(0, 180, 0, 0);
+					bullet.GetComponent<Rigidbody2D>().velocity = Vector2.left * 5;
+					bullet.transform.position = new Vector3(transform.position.x - 1, transform.position.y + 0.5f, 0);
 				}
 			}
 			if (Input.GetKeyDown(KeyCode.Space) || jumpt)
@@ -244,20 +242,18 @@ public class controll : MonoBehaviour
 			slDan--;
 			Dan.text = "x" + slDan;
 			anim.Play("Fire");
-			GameObject temp = (GameObject)Instantiate(Resources.Load("Bom"), transform.position, Quaternion.identity);
+			GameObject bullet = (GameObject)Instantiate(Resources.Load("Bom"), transform.position, Quaternion.identity);
 			if (transform.eulerAngles.y == 0)
 			{
 				// The bullet appears 1 unit ahead and 0.5 units up, moving at 5 units per second.
-				Vector3 Veo = new Vector3(transform.position.x + 1, transform.position.y + 0.5f, 0);
-				temp.transform.position = Veo;
-				temp.GetComponent<Rigidbody2D>().velocity = Vector2.right * 5;
+				bullet.transform.position = new Vector3(transform.position.x + 1, transform.position.y + 0.5f, 0);
+				bullet.GetComponent<Rigidbody2D>().velocity = Vector2.right * 5;
 			}
 			else if (transform.eulerAngles.y == 180)
 			{
-				temp.transform.rotation = new Quaternion(0, 180, 0, 0);
-				temp.GetComponent<Rigidbody2D>().velocity = Vector2.left * 5;
-				Vector3 Veo = new Vector3(transform.position.x - 1, transform.position.y + 0.5f, 0);
-				temp.transform.position = Veo;
+				bullet.transform.rotation = new Quaternion(0, 180, 0, 0);
+				bullet.GetComponent<Rigidbody2D>().velocity = Vector2.left * 5;
+				bullet.transform.position = new Vector3(transform.position.x - 1, transform.position.y + 0.5f, 0);
 			}
 		}
 		else if (chem && !isDie)
