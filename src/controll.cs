@@ -30,7 +30,7 @@ public class controll : MonoBehaviour
 	/// Starts true, so Update ignores all input until NhayXong clears it.
 	/// </summary>
 	bool NhayDu = true;
-	bool okChem = true, newFeed;
+	bool okChem = true, newSpawn;
 	void Start()
 	{
 		anim = GetComponent<Animator>();
@@ -134,7 +134,7 @@ public class controll : MonoBehaviour
 		NhayDu = false;
 	}
 	/// <summary>
-	/// After HoiSinh sets newFeed, the first landing starts the blink and invulnerability run once,
+	/// After HoiSinh sets newSpawn, the first landing starts the blink and invulnerability run once,
 	/// then clears the flag.
 	/// </summary>
 	void OnCollisionEnter2D(Collision2D coli)
@@ -143,9 +143,9 @@ public class controll : MonoBehaviour
 		{
 			if (NhayDu)
 				anim.Play("ThaoDu");
-			if (newFeed)
+			if (newSpawn)
 			{
-				newFeed = false;
+				newSpawn = false;
 				StartCoroutine("JustSpawn");
 			}
 		}
@@ -289,7 +289,7 @@ public class controll : MonoBehaviour
 		isDie = false;
 		GetComponent<Rigidbody2D>().isKinematic = false;
 		okChem = false;
-		newFeed = true;
+		newSpawn = true;
 	}
 	/// <summary>
 	/// 16 waits of 0.2 s give about 3.2 s of blinking before hits count again.
